@@ -72,11 +72,7 @@ public class SessionManager : MonoBehaviour
 
 			if (PowerUpTime - solvingTime < currentPowerUpTime)
 			{
-				MaterialAlpha = ((PowerUpTime - solvingTime) - currentPowerUpTime) / (PowerUpTime - solvingTime);
-			}
-			else
-			{
-				MaterialAlpha = 1;
+				MaterialAlpha = System.Math.Min(1, (currentPowerUpTime - (PowerUpTime - solvingTime)) / solvingTime);
 			}
 		}
 
