@@ -51,6 +51,8 @@ public class SessionManager : MonoBehaviour
 		Player = GameObject.FindWithTag("Player");
 
 		Screen.showCursor = false;
+		// The colour is static, so it is reset for a reloaded level.
+		currentColor = PlayerColor.black;
     }
 	
 	// Update is called once per frame

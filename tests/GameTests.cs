@@ -8,7 +8,6 @@ public class GameTests
 
 	public GameTests()
 	{
-		SessionManager.currentColor = PlayerColor.black;
 		level = new Level();
 	}
 
@@ -24,6 +23,8 @@ public class GameTests
 	{
 		level.Do("orb 1");
 		Assert.StartsWith("material Black, light RGBA(1, 1, 1, 1), countdown ,", level.Do("wait 10.1"));
+		level.Do("orb 1");
+		Assert.StartsWith("material Black,", new Level().Show());
 	}
 
 	[Fact]
