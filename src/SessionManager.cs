@@ -51,8 +51,8 @@ public class SessionManager : MonoBehaviour
 		Player = GameObject.FindWithTag("Player");
 
 		Screen.showCursor = false;
-		// The colour is static, so it is reset for a reloaded level.
-		currentColor = PlayerColor.black;
+		// The colour is static, so it is dropped for a reloaded level.
+		discardColor();
     }
 	
 	// Update is called once per frame
