@@ -40,10 +40,9 @@ public class SessionManager : MonoBehaviour
 	{
 		GameObject[] orbsGameObjects = GameObject.FindGameObjectsWithTag("Orbs");
 
-		int tmpOrbLength = orbsGameObjects.Length;
-		orbs = new Orb[tmpOrbLength];
+		orbs = new Orb[orbsGameObjects.Length];
 	
-		for (int i = 0; i < tmpOrbLength; i++)
+		for (int i = 0; i < orbs.Length; i++)
 		{
 			orbs[i] = orbsGameObjects[i].GetComponent<Orb>();
 		}
