@@ -60,7 +60,7 @@ public class PlayerMoodUpdate : MonoBehaviour
 			// Black uses white light rather than its dark ColorMap entry.
 			if (SessionManager.currentColor == PlayerColor.black)
 			{
-				_light.color = new Color(1,1,1,1);
+				_light.color = Color.white;
 			}
 			else
 			{

@@ -96,7 +96,7 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static Color red = new Color(1, 0, 0, 1), green = new Color(0, 1, 0, 1), blue = new Color(0, 0, 1, 1), yellow = new Color(1, 0.92f, 0.016f, 1);
+		public static Color red = new Color(1, 0, 0, 1), green = new Color(0, 1, 0, 1), blue = new Color(0, 0, 1, 1), yellow = new Color(1, 0.92f, 0.016f, 1), white = new Color(1, 1, 1, 1);
 		public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 	}
 
